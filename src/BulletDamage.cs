@@ -25,8 +25,9 @@ public class BulletDamage : MonoBehaviour {
 
 	}
 	void LateUpdate () {
-		// The ray follows world +z for 30 units, whatever the bullet's rotation.
-		if (Physics.Raycast (transform.position, Vector3.forward, out hit, 30)) {
+		// The ray follows the bullet's own forward for 30 units.
+		fwd = transform.forward;
+		if (Physics.Raycast (transform.position, fwd, out hit, 30)) {
 			Debug.DrawLine (transform.position, hit.point);
 			if (hit.collider.gameObject.name == "Player") {
 				// Damage is triggered by enabling HealthHandler, not by a direct call.

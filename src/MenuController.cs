@@ -484,6 +484,11 @@ public class MenuController : MonoBehaviour
 		Invoke ("BuyRemoveAdsNow", 2);
 	}
 
+	void BuyRemoveAdsNow ()
+	{
+		INAPP_GO.GetComponent<INAPP>().BuyNonConsumableRemoveAds();
+	}
+
 
 	public void infoClicked()
 	{

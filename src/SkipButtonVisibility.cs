@@ -54,13 +54,12 @@ public class SkipButtonVisibility : MonoBehaviour
 	// Use this for initialization
 	void Start () {
 
-        // Both the button and its image are enabled here before any flag is checked, so the
-        // branches below end in the same visible state whichever flag is set.
-        myButton.enabled = true;
-        myImage.enabled = true;
+        // The button and its image start hidden; only the current level's "True" flag shows them.
+        myButton.enabled = false;
+        myImage.enabled = false;
 
         // Only one branch can run, and each tests the flag of the level whose name matches; any
-        // other scene name falls through with the defaults above.
+        // other scene name keeps the button hidden.
         if(currentLevel == "Level1" && PlayerPrefs.GetString("Level1SkipShow") == "True")
         {
             myButton.enabled = true;

@@ -8,8 +8,8 @@ public class SmoothFollowTarget : MonoBehaviour {
 	void Update(){
 		
 	
-		// height multiplies the target's y instead of offsetting it, so 2 doubles it.
-		Vector3 targetPos = new Vector3(target.position.x, target.position.y * height, target.position.z);
+		// Follows the target at height above its y.
+		Vector3 targetPos = new Vector3(target.position.x, target.position.y + height, target.position.z);
 		transform.position = targetPos;
 
 

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// The ImpFunctions object's script in jet mode.
+/// </summary>
+public class ImpFunctions : MonoBehaviour {}

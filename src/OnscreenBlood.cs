@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Blood overlay shown when a tank rocket hits the player: tankHit() shows the Image on this object
+/// at full alpha, then it fades out while enabled and disables itself once invisible.
+/// </summary>
+public class OnscreenBlood : MonoBehaviour {
+
+	public float fadeSpeed = 0.5f;
+	Image bloodImage;
+
+	void Awake () {
+		bloodImage = GetComponent<Image> ();
+	}
+
+	public void tankHit () {
+		if (bloodImage == null) {
+			bloodImage = GetComponent<Image> ();
+		}
+		Color c = bloodImage.color;
+		bloodImage.color = new Color (c.r, c.g, c.b, 1f);
+	}
+
+	void Update () {
+		Color c = bloodImage.color;
+		float alpha = c.a - fadeSpeed * Time.deltaTime;
+		if (alpha <= 0) {
+			alpha = 0;
+		}
+		bloodImage.color = new Color (c.r, c.g, c.b, alpha);
+		if (alpha <= 0) {
+			enabled = false;
+		}
+	}
+}

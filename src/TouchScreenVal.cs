@@ -1,0 +1,124 @@
+using UnityEngine;
+
+/// <summary>
+/// A touch area on screen, in GUI coordinates (top-left origin). The mouse stands in for the touch.
+/// </summary>
+[System.Serializable]
+public class TouchScreenVal {
+
+	public Texture2D backgroundTexture;
+	public Texture2D buttonTexture;
+
+	bool wholeScreen;
+	Rect area;
+	bool dragging;
+	Vector2 lastPos;
+
+	/// <summary>
+	/// Covers the whole screen, measured when used.
+	/// </summary>
+	public TouchScreenVal () {
+		wholeScreen = true;
+	}
+
+	/// <summary>
+	/// Places rect from the screen edge or corner that position names; rect.x and rect.y offset it.
+	/// </summary>
+	public TouchScreenVal (Rect rect, TouchPosition position) {
+		float x = rect.x;
+		float y = rect.y;
+		if (position == TouchPosition.TopCenter || position == TouchPosition.MiddleCenter || position == TouchPosition.BottomCenter)
+			x = Screen.width / 2f - rect.width / 2f + rect.x;
+		else if (position == TouchPosition.TopRight || position == TouchPosition.MiddleRight || position == TouchPosition.BottomRight)
+			x = Screen.width - rect.width + rect.x;
+		if (position == TouchPosition.MiddleLeft || position == TouchPosition.MiddleCenter || position == TouchPosition.MiddleRight)
+			y = Screen.height / 2f - rect.height / 2f + rect.y;
+		else if (position == TouchPosition.BottomLeft || position == TouchPosition.BottomCenter || position == TouchPosition.BottomRight)
+			y = Screen.height - rect.height + rect.y;
+		area = new Rect (x, y, rect.width, rect.height);
+	}
+
+	Rect Area () {
+		if (wholeScreen)
+			return new Rect (0, 0, Screen.width, Screen.height);
+		return area;
+	}
+
+	/// <summary>
+	/// The mouse position, y up as Input gives it.
+	/// </summary>
+	Vector2 MousePos () {
+		Vector3 m = Input.mousePosition;
+		return new Vector2 (m.x, m.y);
+	}
+
+	bool Inside (Vector2 mouse) {
+		Rect r = Area ();
+		float guiY = Screen.height - mouse.y;
+		return mouse.x >= r.x && mouse.x < r.x + r.width && guiY >= r.y && guiY < r.y + r.height;
+	}
+
+	/// <summary>
+	/// How far, in pixels, a touch that began inside this area moved since the last call; zero otherwise.
+	/// The parameter is not used.
+	/// </summary>
+	public Vector2 OnDragDirection (bool unused) {
+		Vector2 pos = MousePos ();
+		if (Input.GetMouseButtonDown (0) && Inside (pos)) {
+			dragging = true;
+			lastPos = pos;
+			return Vector2.zero;
+		}
+		if (dragging && Input.GetMouseButton (0)) {
+			Vector2 delta = pos - lastPos;
+			lastPos = pos;
+			return delta;
+		}
+		dragging = false;
+		return Vector2.zero;
+	}
+
+	/// <summary>
+	/// While a touch inside this area is down, where it lies from the centre, -1 to 1 on each axis
+	/// (y up); zero otherwise. The parameter is not used.
+	/// </summary>
+	public Vector2 OnTouchDirection (bool unused) {
+		Vector2 pos = MousePos ();
+		if (!Input.GetMouseButton (0) || !Inside (pos))
+			return Vector2.zero;
+		Rect r = Area ();
+		float guiY = Screen.height - pos.y;
+		float x = (pos.x - (r.x + r.width / 2f)) / (r.width / 2f);
+		float y = ((r.y + r.height / 2f) - guiY) / (r.height / 2f);
+		return new Vector2 (x, y);
+	}
+
+	/// <summary>
+	/// True while a touch is down inside this area.
+	/// </summary>
+	public bool OnTouchPress () {
+		return Input.GetMouseButton (0) && Inside (MousePos ());
+	}
+
+	/// <summary>
+	/// True on the frame a touch inside this area ends.
+	/// </summary>
+	public bool OnTouchRelease () {
+		return Input.GetMouseButtonUp (0) && Inside (MousePos ());
+	}
+
+	public void Draw () {
+		Draw1 (backgroundTexture, buttonTexture);
+	}
+
+	/// <summary>
+	/// Draws background, then button, over this area; a null texture is skipped.
+	/// </summary>
+	public void Draw1 (Texture2D background, Texture2D button) {
+		Rect r = Area ();
+		if (background != null)
+			GUI.DrawTexture (r, background);
+		if (button != null)
+			GUI.DrawTexture (r, button);
+	}
+}

@@ -1,0 +1,32 @@
+// Stand-in for the in-app billing plug-in (INAPP): billing never finishes initialising and every purchase is declined, so nothing is ever credited.
+using UnityEngine;
+
+public class INAPP : MonoBehaviour
+{
+	public bool initialized;
+
+	public void BuyConsumableSmallCoins ()
+	{
+		Decline ("Small Coins");
+	}
+
+	public void BuyConsumableMediumCoins ()
+	{
+		Decline ("Medium Coins");
+	}
+
+	public void BuyConsumableLargeCoins ()
+	{
+		Decline ("Large Coins");
+	}
+
+	public void BuyNonConsumableRemoveAds ()
+	{
+		Decline ("Remove Ads");
+	}
+
+	void Decline (string product)
+	{
+		Debug.Log ("INAPP: purchase of " + product + " declined: billing is not initialized.");
+	}
+}
