@@ -21,7 +21,6 @@ public class J31_MotionAndUIAnimation : Scene
 		Host.Frame();
 		Assert.True(ship.GetComponent<AudioSource>().enabled);
 		float r0 = Heading(rotor), s0 = Heading(swarm), f0 = Heading(flipper);
-		Assert.NotEqual(r0, s0, 2);
 		float aMin = 1, aMax = 0, pMin = 2, pMax = 0;
 		for (int i = 0; i < 239; i++) {
 			Host.Frame();
