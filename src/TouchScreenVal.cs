@@ -22,20 +22,12 @@ public class TouchScreenVal {
 	}
 
 	/// <summary>
-	/// Places rect from the screen edge or corner that position names; rect.x and rect.y offset it.
+	/// Places rect against the right edge, at the bottom or halfway down as position names; rect.x and
+	/// rect.y offset it.
 	/// </summary>
 	public TouchScreenVal (Rect rect, TouchPosition position) {
-		float x = rect.x;
-		float y = rect.y;
-		if (position == TouchPosition.TopCenter || position == TouchPosition.MiddleCenter || position == TouchPosition.BottomCenter)
-			x = Screen.width / 2f - rect.width / 2f + rect.x;
-		else if (position == TouchPosition.TopRight || position == TouchPosition.MiddleRight || position == TouchPosition.BottomRight)
-			x = Screen.width - rect.width + rect.x;
-		if (position == TouchPosition.MiddleLeft || position == TouchPosition.MiddleCenter || position == TouchPosition.MiddleRight)
-			y = Screen.height / 2f - rect.height / 2f + rect.y;
-		else if (position == TouchPosition.BottomLeft || position == TouchPosition.BottomCenter || position == TouchPosition.BottomRight)
-			y = Screen.height - rect.height + rect.y;
-		area = new Rect (x, y, rect.width, rect.height);
+		float y = position == TouchPosition.BottomRight ? Screen.height - rect.height : (Screen.height - rect.height) / 2f;
+		area = new Rect (Screen.width - rect.width + rect.x, y + rect.y, rect.width, rect.height);
 	}
 
 	Rect Area () {
