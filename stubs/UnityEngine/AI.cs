@@ -19,8 +19,8 @@ namespace UnityEngine.AI
 		{
 			if (!enabled || isStopped || !hasPath) return;
 			Vector3 to = destination - transform.position;
-			float left = to.magnitude - stoppingDistance;
-			if (left <= 0) return;
+			float left = to.magnitude;
+			if (left <= stoppingDistance) return;
 			transform.position += to.normalized * System.Math.Min(left, speed * Time.deltaTime);
 		}
 	}
