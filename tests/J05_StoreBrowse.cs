@@ -88,5 +88,4 @@ public class J05_StoreBrowse : Scene
 		Assert.Equal("2000|Gun 2|", Shown(s));
 		Assert.Empty(Host.Errors);
 	}
-
 }

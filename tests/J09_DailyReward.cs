@@ -20,5 +20,4 @@ public class J09_DailyReward : Scene
 		Host.Run(1);
 		Assert.Equal((1050, "1050"), (PlayerPrefs.GetInt("TotalCash"), s.totalCashText.text));
 	}
-
 }

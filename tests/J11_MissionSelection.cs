@@ -60,5 +60,4 @@ public class J11_MissionSelection : Scene
 		Host.Run(0.1f);
 		Assert.Equal(new[] { "MiddleEastScene" }, loaded);
 	}
-
 }
