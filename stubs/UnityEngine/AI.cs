@@ -5,7 +5,7 @@ namespace UnityEngine.AI
 	{
 		public float speed = 3.5f;
 		public float stoppingDistance;
-		public bool isStopped;
+		bool isStopped;
 		bool hasPath;
 		Vector3 target;
 		public Vector3 destination { get => target; set { target = value; hasPath = true; } }

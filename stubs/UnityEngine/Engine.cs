@@ -66,7 +66,6 @@ namespace UnityEngine
 
 		internal static void Frame (float deltaTime)
 		{
-			Time.frameCount++;
 			Time.deltaTime = deltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Input.BeginFrame();

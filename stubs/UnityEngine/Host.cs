@@ -27,7 +27,7 @@ namespace UnityEngine
 			Engine.Reset(sceneName);
 			SceneManagement.SceneManager.ClearLoaded();
 			Physics.touching.Clear();
-			Time.time = Time.deltaTime = 0; Time.frameCount = 0; Time.timeScale = 1;
+			Time.time = Time.deltaTime = 0; Time.timeScale = 1;
 			Input.Reset();
 			GUI.click = null;
 			Screen.width = 1920; Screen.height = 1080;

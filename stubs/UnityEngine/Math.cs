@@ -9,11 +9,9 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero => new Vector2(0, 0);
-		public float magnitude => (float)Math.Sqrt(x * x + y * y);
 		public static Vector2 operator + (Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
 		public static Vector2 operator - (Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
 		public static Vector2 operator * (Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-		public static Vector2 operator / (Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
 		public static implicit operator Vector2 (Vector3 v) => new Vector2(v.x, v.y);
 		public static implicit operator Vector3 (Vector2 v) => new Vector3(v.x, v.y, 0);
 		public override string ToString () => $"({x:F2}, {y:F2})";
@@ -35,7 +33,6 @@ namespace UnityEngine
 		internal static Vector3 From (N.Vector3 v) => new Vector3(v.X, v.Y, v.Z);
 		public static float Distance (Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static float Dot (Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-		public static Vector3 Cross (Vector3 a, Vector3 b) => From(System.Numerics.Vector3.Cross(a.N, b.N));
 		public static Vector3 Scale (Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 		public static Vector3 Reflect (Vector3 v, Vector3 normal) => v - normal * (2 * Dot(v, normal));
@@ -80,7 +77,6 @@ namespace UnityEngine
 		}
 		public static Quaternion operator * (Quaternion a, Quaternion b) => new Quaternion(a.q * b.q);
 		public static Vector3 operator * (Quaternion r, Vector3 v) => Vector3.From(N.Vector3.Transform(v.N, r.q));
-		public override string ToString () => eulerAngles.ToString();
 	}
 
 	public struct Color
@@ -100,9 +96,7 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public Vector2 center => new Vector2(x + width / 2, y + height / 2);
 		public bool Contains (Vector2 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
-		public bool Contains (Vector3 p) => Contains((Vector2)p);
 	}
 
 	public struct Ray
@@ -110,8 +104,6 @@ namespace UnityEngine
 		public Vector3 origin, direction;
 		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
 	}
-
-	public enum Space { World, Self }
 
 	public static class Mathf
 	{

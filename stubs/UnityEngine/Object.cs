@@ -184,7 +184,7 @@ namespace UnityEngine
 		public static void print (object message) => Debug.Log(message);
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Vector3 localPositionValue;
 		Quaternion localRotationValue = Quaternion.identity;
@@ -206,14 +206,11 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 forward => rotation * Vector3.forward;
-		public Vector3 up => rotation * Vector3.up;
-		public Vector3 right => rotation * Vector3.right;
 
 		public Transform parent { get => parentValue; set => SetParent(value); }
 		public Transform root => parentValue == null ? this : parentValue.root;
 		public int childCount => children.Count;
 		public Transform GetChild (int index) => children[index];
-		public IEnumerator GetEnumerator () => children.ToArray().GetEnumerator();
 
 		public void SetParent (Transform newParent)
 		{

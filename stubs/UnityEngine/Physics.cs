@@ -16,7 +16,6 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public float mass = 1;
-		public bool isKinematic;
 		public Vector3 position => transform.position;
 		public void AddForce (Vector3 force) => velocity += force / mass * Time.deltaTime;
 		public void MovePosition (Vector3 position) => transform.position = position;
@@ -55,7 +54,7 @@ namespace UnityEngine
 		internal static void Step ()
 		{
 			foreach (GameObject g in Engine.objects.ToArray())
-				if (g.activeInHierarchy && g.GetComponent<Rigidbody>() is Rigidbody body && !body.isKinematic)
+				if (g.activeInHierarchy && g.GetComponent<Rigidbody>() is Rigidbody body)
 					g.transform.position += body.velocity * Time.deltaTime;
 			Collider[] all = Colliders();
 			var now = new HashSet<(Collider, Collider)>();

@@ -36,7 +36,6 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static int frameCount { get; internal set; }
 		/// <summary>Scales game time; 0 freezes deltaTime and Invoke timers.</summary>
 		public static float timeScale { get; set; } = 1;
 	}
@@ -49,7 +48,7 @@ namespace UnityEngine
 		public bool allowSceneActivation { get; set; } = true;
 	}
 
-	public enum RuntimePlatform { OSXPlayer, WindowsPlayer, LinuxPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { OSXPlayer, WindowsPlayer, LinuxPlayer, Android }
 	public enum SystemLanguage { Arabic, Chinese, English, French, German, Italian, Japanese, Korean, Portuguese, Russian, Spanish, Unknown }
 
 	public static class Application
@@ -107,13 +106,12 @@ namespace UnityEngine
 		public static string GetString (string key, string defaultValue = "") => Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
 	}
 
-	public enum KeyCode { None, Escape, C, X, Z }
+	public enum KeyCode { Escape, C, X, Z }
 
 	public class Gyroscope
 	{
 		/// <summary>The stand-in's gyroscope reads still.</summary>
 		public Vector3 rotationRateUnbiased => Vector3.zero;
-		public Vector3 rotationRate => Vector3.zero;
 		public bool enabled { get; set; }
 	}
 
