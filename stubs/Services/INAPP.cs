@@ -4,7 +4,6 @@ using UnityEngine;
 
 public class INAPP : MonoBehaviour
 {
-	public bool initialized;
 	/// <summary>
 	/// Every purchase asked for and declined, oldest first, for the host to read.
 	/// </summary>

@@ -61,8 +61,7 @@ namespace UnityEngine
 		/// <summary>A prefab: an object outside the scene that is never awake and only cloned by Instantiate.</summary>
 		public static GameObject Prefab (string name)
 		{
-			var go = new GameObject(name) { isAsset = true };
-			return go;
+			return new GameObject(name) { isAsset = true };
 		}
 
 		static void Fill (Component c)
@@ -84,8 +83,8 @@ namespace UnityEngine
 		}
 
 		// Input, as the player gives it.
-		public static void PressKey (KeyCode key) { Input.held.Add(key); Input.nextDown.Add(key); }
-		public static void ReleaseKey (KeyCode key) { Input.held.Remove(key); Input.nextUp.Add(key); }
+		public static void PressKey (KeyCode key) => Input.nextDown.Add(key);
+		public static void ReleaseKey (KeyCode key) => Input.nextUp.Add(key);
 		public static void SetButton (string buttonName, bool held) { if (held) Input.buttons.Add(buttonName); else Input.buttons.Remove(buttonName); }
 		public static void SetAxis (string axisName, float value) => Input.axes[axisName] = value;
 		public static void SetJoystickNames (params string[] names) => Input.joysticks = names;

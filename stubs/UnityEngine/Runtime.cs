@@ -118,7 +118,7 @@ namespace UnityEngine
 	/// <summary>What the host feeds: keys, buttons, axes, joysticks and the mouse (the touch on this host).</summary>
 	public static class Input
 	{
-		internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+		internal static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		internal static HashSet<KeyCode> nextDown = new HashSet<KeyCode>(), nextUp = new HashSet<KeyCode>();
 		internal static HashSet<string> buttons = new HashSet<string>();
 		internal static Dictionary<string, float> axes = new Dictionary<string, float>();
@@ -135,7 +135,7 @@ namespace UnityEngine
 		internal static void EndFrame () { down.Clear(); up.Clear(); mouseDown = mouseUp = false; }
 		internal static void Reset ()
 		{
-			held.Clear(); down.Clear(); up.Clear(); nextDown.Clear(); nextUp.Clear(); buttons.Clear(); axes.Clear();
+			down.Clear(); up.Clear(); nextDown.Clear(); nextUp.Clear(); buttons.Clear(); axes.Clear();
 			joysticks = new string[0]; mouse = Vector3.zero; mouseHeld = mouseDown = mouseUp = nextMouseDown = nextMouseUp = false;
 		}
 
