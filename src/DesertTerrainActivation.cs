@@ -4,6 +4,7 @@ using UnityEngine.SceneManagement;
 public class DesertTerrainActivation : MonoBehaviour {
 
 	static bool created = false;
+	static GameObject kept;
 
 	// Use this for initialization
 	void Awake () {
@@ -13,15 +14,16 @@ public class DesertTerrainActivation : MonoBehaviour {
 		if (!created) {
 			DontDestroyOnLoad (this.gameObject);
 			created = true;
+			kept = this.gameObject;
 		} else {
 			Destroy (this.gameObject);
 		}
 
 		// Shown only on Level5, Level7 and Level9.
 		if (lvl.name == "Level5" || lvl.name == "Level7" || lvl.name == "Level9") {
-			this.gameObject.SetActive (true);
+			kept.SetActive (true);
 		} else {
-			this.gameObject.SetActive(false);
+			kept.SetActive(false);
 		}
 
 	}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Fires single raycast shots paid from PlayerPrefs "TotalBullets", and toggles the scope zoom.
+/// Fires single raycast shots paid from PlayerPrefs "TotalBullets", one per timeBetweenShots, and toggles the scope zoom.
 /// </summary>
 public class GunHanddle : MonoBehaviour {
 
@@ -9,12 +9,16 @@ public class GunHanddle : MonoBehaviour {
 	public float range = 1000f;
 	public float normalFOV = 60f;
 	public float zoomFOV = 20f;
+	public float timeBetweenShots = 1f;
+
+	float nextShot;
 
 	public void Shoot () {
 		int bullets = PlayerPrefs.GetInt ("TotalBullets");
-		if (bullets <= 0)
+		if (bullets <= 0 || Time.time < nextShot)
 			return;
 		PlayerPrefs.SetInt ("TotalBullets", bullets - 1);
+		nextShot = Time.time + timeBetweenShots;
 
 		Transform origin = transform;
 		if (Camera.main != null)

@@ -630,6 +630,8 @@ public class StoreController : MonoBehaviour
                     }
                 }
             }
+            priceTag.text = string.Empty + priceOfGunItems[gunCounter];
+            nameText.text = string.Empty + gunsNames[gunCounter];
         }
         if (gunCounter == 6)
         {
@@ -660,6 +662,7 @@ public class StoreController : MonoBehaviour
                 }
             }
             priceTag.text = string.Empty + priceOfGunItems[gunCounter];
+            nameText.text = string.Empty + gunsNames[gunCounter];
         }
         if (gunCounter == 7)
         {
@@ -690,6 +693,7 @@ public class StoreController : MonoBehaviour
                 }
             }
             priceTag.text = string.Empty + priceOfGunItems[gunCounter];
+            nameText.text = string.Empty + gunsNames[gunCounter];
         }
         if (gunCounter == 8)
         {
@@ -720,6 +724,7 @@ public class StoreController : MonoBehaviour
                 }
             }
             priceTag.text = string.Empty + priceOfGunItems[gunCounter];
+            nameText.text = string.Empty + gunsNames[gunCounter];
         }
         if (gunCounter == 9)
         {

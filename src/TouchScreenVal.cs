@@ -8,17 +8,18 @@ public class TouchScreenVal {
 
 	public Texture2D backgroundTexture;
 	public Texture2D buttonTexture;
+	/// <summary>
+	/// The area, in GUI coordinates; with no size it covers the whole screen.
+	/// </summary>
+	public Rect area;
 
-	bool wholeScreen;
-	Rect area;
 	bool dragging;
 	Vector2 lastPos;
 
 	/// <summary>
-	/// Covers the whole screen, measured when used.
+	/// Covers the whole screen, measured when used, until area is set.
 	/// </summary>
 	public TouchScreenVal () {
-		wholeScreen = true;
 	}
 
 	/// <summary>
@@ -31,7 +32,7 @@ public class TouchScreenVal {
 	}
 
 	Rect Area () {
-		if (wholeScreen)
+		if (area.width == 0 || area.height == 0)
 			return new Rect (0, 0, Screen.width, Screen.height);
 		return area;
 	}

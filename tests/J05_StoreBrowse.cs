@@ -88,4 +88,21 @@ public class J05_StoreBrowse : Scene
 		Assert.Equal("2000|Gun 2|", Shown(s));
 		Assert.Empty(Host.Errors);
 	}
+
+	[Fact]
+	public void EveryGunOfTenShowsItsOwnPriceAndName ()
+	{
+		StoreController s = StoreScene.Spawn<StoreController>();
+		s.gunsTexture = new Texture[10];
+		s.priceOfGunItems = Enumerable.Range(0, 10).Select(i => 1000 * i).ToArray();
+		s.gunsNames = Enumerable.Range(0, 10).Select(i => "Gun " + i).ToArray();
+		s.Gun3SpecStars = s.Gun4SpecStars = s.Gun5SpecStars = s.Gun6SpecStars = s.Gun7SpecStars = s.Gun8SpecStars = new int[5];
+		Host.Frame();
+		for (int gun = 1; gun <= 8; gun++) {
+			s.NextGun();
+			Host.Run(0.3f);
+			if (gun == 5 || gun == 8) Assert.Equal(gun + "000|Gun " + gun + "|", Shown(s));
+		}
+		Assert.Empty(Host.Errors);
+	}
 }

@@ -18,6 +18,7 @@ public class J17_PlayerInput : Scene
 		ControllerSensitivity.AllowedFire = false;
 		PlayerPrefs.SetInt("TotalBullets", 25);
 		input = Host.Spawn<FPSInputController>("Player", p => {
+			p.touchMove.area = new Rect(0, 680, 400, 400);
 			p.gameObject.AddComponent<GunHanddle>();
 			p.gameObject.AddComponent<GyroController>();
 		});
@@ -36,7 +37,7 @@ public class J17_PlayerInput : Scene
 	{
 		Host.SetMouse(new Vector2(x, y));
 		Host.MouseDown();
-		Host.Frame();
+		Host.Run(0.1f);
 		Host.MouseUp();
 		Host.Frame();
 	}
@@ -44,7 +45,7 @@ public class J17_PlayerInput : Scene
 	const float FireX = 1775, FireY = 130;
 
 	[Fact]
-	public void DragAimsTapFiresOnceAllowedGamepadAimsAndFiresZoomZooms ()
+	public void DragAimsTapFiresOnceAllowedPadMovesGamepadAimsAndFiresZoomZooms ()
 	{
 		Host.Spawn<ControllerSensitivity>(setup: p => p.SliderVal.AddComponent<Slider>()).SensitivityOK();
 		Host.Run(0.7f);
@@ -64,6 +65,12 @@ public class J17_PlayerInput : Scene
 		Assert.Equal(100f, enemy.damage);
 		Assert.True(FPSInputController.firstFire);
 		Assert.True(climber.enabled && tank.enabled);
+		Assert.Equal(Vector3.zero, input.transform.position);
+		Host.SetMouse(new Vector2(200, 300));
+		Host.MouseDown();
+		Host.Frame();
+		Host.MouseUp();
+		Assert.NotEqual(Vector3.zero, input.transform.position);
 
 		input.zoombtnpress();
 		Assert.Equal(20f, cam.fieldOfView);
@@ -76,8 +83,11 @@ public class J17_PlayerInput : Scene
 		Assert.Equal(7f, input.transform.eulerAngles.y, 3);
 		Host.SetAxis("3rd axis", 0);
 		Host.SetButton("joystick button 5", true);
-		Host.Frame();
+		Host.Run(0.1f);
+		Assert.Equal(24, PlayerPrefs.GetInt("TotalBullets"));
+		Host.Run(1);
 		Assert.Equal(23, PlayerPrefs.GetInt("TotalBullets"));
+		Host.SetButton("joystick button 5", false);
 
 		FPSInputController.PlayWithGyrocontrols = true;
 		Host.Frame();

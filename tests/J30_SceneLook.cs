@@ -10,7 +10,7 @@ public class J30_SceneLook : Scene
 	public J30_SceneLook () : base("Level6") {}
 
 	[Fact]
-	public void SkyAndAmbientAreSetTerrainHidesOffItsLevelsTextureLoadsAndCameraFollows ()
+	public void SkyAndAmbientAreSetTextureLoadsAndCameraFollows ()
 	{
 		var look = Host.Spawn<LightAndSkybox>(setup: l => l.ambientcol = Color.red);
 		Assert.Equal(Color.red, RenderSettings.ambientLight);
@@ -21,8 +21,6 @@ public class J30_SceneLook : Scene
 		changer.gameObject.SetActive(false);
 		changer.gameObject.SetActive(true);
 		Assert.Same(changer.mySkybox, RenderSettings.skybox);
-
-		Assert.False(Host.Spawn<DesertTerrainActivation>().gameObject.activeSelf);
 
 		string assets = Path.Combine(Path.GetTempPath(), "sniper-tests", Path.GetRandomFileName());
 		Directory.CreateDirectory(Path.Combine(assets, "Resources", "Sand"));
@@ -55,16 +53,16 @@ public class J30_SceneLook : Scene
 	}
 
 	[Fact]
-	public void OnlyTheFirstTerrainOutlivesSceneLoads ()
+	public void OnlyTheFirstTerrainOutlivesSceneLoadsShownOnItsLevels ()
 	{
 		typeof(DesertTerrainActivation).GetField("created", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		var terrains = new List<GameObject>();
 		SceneManager.sceneLoaded += (s, m) => terrains.Add(Host.Spawn<DesertTerrainActivation>("Terrain").gameObject);
-		foreach (string level in new[] { "Level5", "Level7" }) {
+		foreach (var (level, shown) in new[] { ("Level1", false), ("Level5", true), ("Level2", false) }) {
 			Application.LoadLevel(level);
 			Host.Frame();
 			Assert.Single(terrains, t => t);
-			Assert.True(terrains[0].activeSelf);
+			Assert.Equal(shown, terrains[0].activeSelf);
 		}
 	}
 }
