@@ -71,6 +71,17 @@ public class J16_ControlsPanel : Scene
 	}
 
 	[Fact]
+	public void WithAGamepadAndAGyroscopeTheGyroCanBeChosen ()
+	{
+		Host.SetGyroscope(Vector3.zero);
+		ControllerSensitivity panel = Panel("Pad");
+		Assert.True(panel.GyroToggleButton.interactable);
+		panel.GyroToggleButton.isOn = true;
+		panel.SensitivityOK();
+		Assert.True(FPSInputController.PlayWithGyrocontrols);
+	}
+
+	[Fact]
 	public void AChoiceAlreadyMadeWinsOverTheJoystickFound ()
 	{
 		FPSInputController.PlayWithGamepad = true;

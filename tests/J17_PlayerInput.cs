@@ -45,7 +45,7 @@ public class J17_PlayerInput : Scene
 	const float FireX = 1775, FireY = 130;
 
 	[Fact]
-	public void DragAimsTapFiresOnceAllowedPadMovesGamepadAimsAndFiresZoomZooms ()
+	public void DragAimsTapFiresOnceAllowedPadMovesGamepadAimsAndFiresGyroTurnsZoomZooms ()
 	{
 		Host.Spawn<ControllerSensitivity>(setup: p => p.SliderVal.AddComponent<Slider>()).SensitivityOK();
 		Host.Run(0.7f);
@@ -93,6 +93,11 @@ public class J17_PlayerInput : Scene
 		Host.Frame();
 		Assert.True(input.GetComponent<GyroController>().enabled);
 		Assert.False(input.GetComponent<FPSController>().enabled);
+		float yaw = input.transform.eulerAngles.y;
+		Host.SetGyroscope(new Vector3(0, 0.5f, 0));
+		Host.SetAxis("3rd axis", 1);
+		Host.Run(1);
+		Assert.InRange(input.transform.eulerAngles.y - yaw, 28, 29.5f);
 		Assert.Empty(Host.Errors);
 	}
 

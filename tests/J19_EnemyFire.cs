@@ -59,6 +59,18 @@ public class J19_EnemyFire : Scene
 	}
 
 	[Fact]
+	public void CoverStopsTheBulletsAndTakesTheirMarks ()
+	{
+		var cover = new GameObject("Wall") { tag = "Concrete" };
+		cover.transform.position = new Vector3(23, 0, 23);
+		cover.AddComponent<Collider>().radius = 1;
+		Enemy(1).BulletPrefab.GetComponent<BulletDamage>().concreteHit = Host.Prefab("Dust");
+		Host.Run(6);
+		Assert.NotNull(GameObject.Find("Dust(Clone)"));
+		Assert.Equal(100, health.health);
+	}
+
+	[Fact]
 	public void NoShotBefore15PercentOfTheClipNorMoreOftenThanFireRateAndSilentWithSoundOff ()
 	{
 		PlayerPrefs.SetString("SoundOn", "False");

@@ -30,6 +30,7 @@ public class J26_JetFuel : Scene
 		Assert.False(jet.GetComponent<JetController>().enabled);
 		Assert.True(jet.HealthBlinker.activeSelf && jet.buttonHider.activeSelf && jet.FuelBeep.activeSelf);
 		Assert.Equal(0, jet.slider.value);
+		Assert.Equal(0, jet.fuelImage.fillAmount);
 		Assert.InRange(jet.transform.position.y, 0, 50);
 		Assert.InRange(jet.transform.eulerAngles.x, 1, 10);
 		Assert.InRange(jet.transform.eulerAngles.z, 1, 10);

@@ -17,6 +17,7 @@ public class J30_SceneLook : Scene
 		Assert.Same(look.skyboxMat, RenderSettings.skybox);
 		var changer = Host.Spawn<SkyboxChanger>(setup: s => s.ambientColor = Color.green);
 		Assert.Equal(Color.green, RenderSettings.ambientSkyColor);
+		Assert.Equal(Color.green, RenderSettings.ambientLight);
 		RenderSettings.skybox = look.skyboxMat;
 		changer.gameObject.SetActive(false);
 		changer.gameObject.SetActive(true);

@@ -11,9 +11,9 @@ namespace UnityEngine.Analytics.Experimental
 
 	public enum AcquisitionType { Soft, Premium }
 
-	public enum ShareType { TextOnly, Image, Video, Invite, Achievement }
+	public enum ShareType { TextOnly }
 
-	public enum SocialNetwork { None, Facebook, Twitter, Instagram, GooglePlus, Pinterest, WeChat, SinaWeibo, TencentWeibo, QQ, Zhihu, VK, OK_ru }
+	public enum SocialNetwork { Facebook }
 
 	public static class AnalyticsEvent
 	{

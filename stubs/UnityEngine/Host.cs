@@ -88,6 +88,8 @@ namespace UnityEngine
 		public static void SetButton (string buttonName, bool held) { if (held) Input.buttons.Add(buttonName); else Input.buttons.Remove(buttonName); }
 		public static void SetAxis (string axisName, float value) => Input.axes[axisName] = value;
 		public static void SetJoystickNames (params string[] names) => Input.joysticks = names;
+		/// <summary>Gives the machine a gyroscope turning at rotationRate (radians per second); by default it has none.</summary>
+		public static void SetGyroscope (Vector3 rotationRate) { SystemInfo.supportsGyroscope = true; Input.gyro.rotationRateUnbiased = rotationRate; }
 		/// <summary>The mouse (the touch), in screen pixels from the bottom-left corner.</summary>
 		public static void SetMouse (Vector2 position) => Input.mouse = position;
 		public static void MouseDown () { Input.mouseHeld = true; Input.nextMouseDown = true; }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: sphere colliders, rigidbodies, raycasts and contact messages.
+// Stand-in for the Unity engine: sphere colliders, rigidbodies, solid contacts, raycasts and contact messages.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -70,6 +70,13 @@ namespace UnityEngine
 						a.gameObject.SendMessage("OnTriggerEnter", b, SendMessageOptions.DontRequireReceiver);
 						b.gameObject.SendMessage("OnTriggerEnter", a, SendMessageOptions.DontRequireReceiver);
 					} else {
+						// Contact resolution: the moving body goes back to the touching distance, outside what it hit.
+						Collider moving = a.GetComponent<Rigidbody>() ? a : b.GetComponent<Rigidbody>() ? b : null;
+						if (moving) {
+							Transform other = moving == a ? b.transform : a.transform;
+							moving.transform.position = other.position + (moving.transform.position - other.position).normalized * (a.radius + b.radius);
+							pa = a.transform.position; pb = b.transform.position;
+						}
 						Vector3 point = pa + (pb - pa).normalized * a.radius;
 						var contact = new[] { new ContactPoint { point = point } };
 						if (a.gameObject) a.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = b, contacts = contact }, SendMessageOptions.DontRequireReceiver);

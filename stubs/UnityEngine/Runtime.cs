@@ -110,8 +110,8 @@ namespace UnityEngine
 
 	public class Gyroscope
 	{
-		/// <summary>The stand-in's gyroscope reads still.</summary>
-		public Vector3 rotationRateUnbiased => Vector3.zero;
+		/// <summary>Radians per second, as the host gives it; still by default.</summary>
+		public Vector3 rotationRateUnbiased { get; internal set; }
 		public bool enabled { get; set; }
 	}
 
@@ -136,7 +136,7 @@ namespace UnityEngine
 		internal static void Reset ()
 		{
 			down.Clear(); up.Clear(); nextDown.Clear(); nextUp.Clear(); buttons.Clear(); axes.Clear();
-			joysticks = new string[0]; mouse = Vector3.zero; mouseHeld = mouseDown = mouseUp = nextMouseDown = nextMouseUp = false;
+			joysticks = new string[0]; gyro.rotationRateUnbiased = Vector3.zero; SystemInfo.supportsGyroscope = false; mouse = Vector3.zero; mouseHeld = mouseDown = mouseUp = nextMouseDown = nextMouseUp = false;
 		}
 
 		public static bool GetKeyDown (KeyCode key) => down.Contains(key);
@@ -163,7 +163,8 @@ namespace UnityEngine
 
 	public static class SystemInfo
 	{
-		public static bool supportsGyroscope => false;
+		/// <summary>False unless the host gives the machine a gyroscope.</summary>
+		public static bool supportsGyroscope { get; internal set; }
 	}
 
 	public static class Debug
@@ -194,7 +195,8 @@ namespace UnityEngine
 
 	public static class RenderSettings
 	{
-		public static Color ambientLight { get; set; }
+		/// <summary>The same value as ambientSkyColor, as in Unity.</summary>
+		public static Color ambientLight { get => ambientSkyColor; set => ambientSkyColor = value; }
 		public static Color ambientSkyColor { get; set; }
 		public static Material skybox { get; set; }
 	}

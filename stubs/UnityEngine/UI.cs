@@ -16,7 +16,9 @@ namespace UnityEngine.UI
 	public class Image : Graphic
 	{
 		public Sprite sprite { get; set; }
-		public float fillAmount { get; set; } = 1;
+		float fill = 1;
+		/// <summary>Clamped to 0..1, as in Unity.</summary>
+		public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
 	}
 
 	public class Selectable : Behaviour
