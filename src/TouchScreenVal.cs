@@ -38,17 +38,10 @@ public class TouchScreenVal {
 	}
 
 	/// <summary>
-	/// The mouse position, y up as Input gives it.
+	/// Whether the mouse position (y up, as Input gives it) lies in this area.
 	/// </summary>
-	Vector2 MousePos () {
-		Vector3 m = Input.mousePosition;
-		return new Vector2 (m.x, m.y);
-	}
-
 	bool Inside (Vector2 mouse) {
-		Rect r = Area ();
-		float guiY = Screen.height - mouse.y;
-		return mouse.x >= r.x && mouse.x < r.x + r.width && guiY >= r.y && guiY < r.y + r.height;
+		return Area ().Contains (new Vector2 (mouse.x, Screen.height - mouse.y));
 	}
 
 	/// <summary>
@@ -56,7 +49,7 @@ public class TouchScreenVal {
 	/// The parameter is not used.
 	/// </summary>
 	public Vector2 OnDragDirection (bool unused) {
-		Vector2 pos = MousePos ();
+		Vector2 pos = Input.mousePosition;
 		if (Input.GetMouseButtonDown (0) && Inside (pos)) {
 			dragging = true;
 			lastPos = pos;
@@ -76,7 +69,7 @@ public class TouchScreenVal {
 	/// (y up); zero otherwise. The parameter is not used.
 	/// </summary>
 	public Vector2 OnTouchDirection (bool unused) {
-		Vector2 pos = MousePos ();
+		Vector2 pos = Input.mousePosition;
 		if (!Input.GetMouseButton (0) || !Inside (pos))
 			return Vector2.zero;
 		Rect r = Area ();
@@ -90,14 +83,14 @@ public class TouchScreenVal {
 	/// True while a touch is down inside this area.
 	/// </summary>
 	public bool OnTouchPress () {
-		return Input.GetMouseButton (0) && Inside (MousePos ());
+		return Input.GetMouseButton (0) && Inside (Input.mousePosition);
 	}
 
 	/// <summary>
 	/// True on the frame a touch inside this area ends.
 	/// </summary>
 	public bool OnTouchRelease () {
-		return Input.GetMouseButtonUp (0) && Inside (MousePos ());
+		return Input.GetMouseButtonUp (0) && Inside (Input.mousePosition);
 	}
 
 	public void Draw () {
