@@ -15,9 +15,6 @@ public class OnscreenBlood : MonoBehaviour {
 	}
 
 	public void tankHit () {
-		if (bloodImage == null) {
-			bloodImage = GetComponent<Image> ();
-		}
 		Color c = bloodImage.color;
 		bloodImage.color = new Color (c.r, c.g, c.b, 1f);
 	}
@@ -27,10 +24,8 @@ public class OnscreenBlood : MonoBehaviour {
 		float alpha = c.a - fadeSpeed * Time.deltaTime;
 		if (alpha <= 0) {
 			alpha = 0;
-		}
-		bloodImage.color = new Color (c.r, c.g, c.b, alpha);
-		if (alpha <= 0) {
 			enabled = false;
 		}
+		bloodImage.color = new Color (c.r, c.g, c.b, alpha);
 	}
 }

@@ -15,12 +15,11 @@ public class TyperEffectLevel3 : MonoBehaviour {
 
 	void Start () {
 		textComp = GetComponent<Text> ();
-		if (textComp != null)
-			textComp.text = "";
+		textComp.text = "";
 	}
 
 	void Update () {
-		if (textComp == null || message1 == null || lettersShown >= message1.Length)
+		if (lettersShown >= message1.Length)
 			return;
 		timer += Time.deltaTime;
 		while (timer >= letterPause && lettersShown < message1.Length) {
