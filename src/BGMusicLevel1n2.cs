@@ -2,8 +2,14 @@
 
 public class BGMusicLevel1n2 : MonoBehaviour {
 
+	static GameObject playing;
+
 	void Awake () {
-		// Persists across scene loads and only plays when the MusicOn preference reads True.
+		// Persists across scene loads until its scene loads again and the new copy takes its place.
+		// Only plays when the MusicOn preference reads True.
+		if (playing != null)
+			Destroy (playing);
+		playing = this.gameObject;
 		DontDestroyOnLoad(this.gameObject);
 		AudioListener.pause = false;
 		if (PlayerPrefs.GetString ("MusicOn") == "True") {

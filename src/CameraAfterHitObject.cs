@@ -9,19 +9,19 @@ public class CameraAfterHitObject : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Every root name reaches one of these branches, so blur is turned off each frame.
-		if (transform.root.gameObject.name != "AS_Bullet_BlurAC 1(Clone)") {
+		// Only under a bullet camera root (which carries myActionCam) is blur turned off and the camera restored.
+		if (transform.root.gameObject.name == "AS_Bullet_BlurAC 1(Clone)") {
 			if (GetComponent<MotionBlur> ()) {
 				GetComponent<MotionBlur> ().enabled = false;
 			}
 			// This runs every frame, so a restore is queued four seconds after each frame.
 			Invoke("CameraRestoreUrgently", 4);
-		}else if (transform.root.gameObject.name != "AS_Bullet_BlurAC 2(Clone)") {
+		}else if (transform.root.gameObject.name == "AS_Bullet_BlurAC 2(Clone)") {
 			if (GetComponent<MotionBlur> ()) {
 				GetComponent<MotionBlur> ().enabled = false;
 			}
 			Invoke("CameraRestoreUrgently", 4);
-		} else if (transform.root.gameObject.name != "AS_Bullet_BlurAC_NewAnimation(Clone)") {
+		} else if (transform.root.gameObject.name == "AS_Bullet_BlurAC_NewAnimation(Clone)") {
 			if (GetComponent<MotionBlur> ()) {
 				GetComponent<MotionBlur> ().enabled = false;
 			}

@@ -40,9 +40,8 @@ public class FlyHeliAtPath : MonoBehaviour {
 
 		}
 
-		// currentPoint keeps increasing past the last point, so targetPoints must hold enough
-		// entries for the route.
-		if (Vector3.Distance (transform.position, targetPoints [currentPoint].transform.position) < 1f) {
+		// currentPoint stops at the last point.
+		if (currentPoint < targetPoints.Length - 1 && Vector3.Distance (transform.position, targetPoints [currentPoint].transform.position) < 1f) {
 			currentPoint++;
 		}
 

@@ -5,16 +5,17 @@ public class Language : MonoBehaviour {
 	public gameLanguage currentLanguage;
 	// Use this for initialization
 	void Start () {
+		bool chosen = PlayerPrefs.HasKey("m_Language");
 		if (PlayerPrefs.GetString("m_Language","English").ToString() == "English")
 			setLanguage(1);
 		else if (PlayerPrefs.GetString("m_Language","English").ToString() == "Chinese")
 			setLanguage(2);
 		
-		// This check runs after the saved preference. An English or Chinese system language
-		// therefore always overrides it, and any other system language keeps the saved choice.
-		if (Application.systemLanguage.ToString() == "English")
+		// Until a language is saved, an English or Chinese system language is taken; any other
+		// system language keeps English.
+		if (!chosen && Application.systemLanguage.ToString() == "English")
 			setLanguage(1);
-		else if (Application.systemLanguage.ToString() == "Chinese")
+		else if (!chosen && Application.systemLanguage.ToString() == "Chinese")
 			setLanguage(2);
 	}
 	

@@ -66,7 +66,7 @@ public class Level2ObjectiveAI : MonoBehaviour {
 				navAgent.Stop(true);
 				GetComponent<Animation>().CrossFade(StaticAnimations[randomindex].name,0.01f,PlayMode.StopAll);
 			}
-			else if(Vector3.Distance(transform.position,currentDest.position) > stopDistance)
+			else if(Vector3.Distance(transform.position,currentDest.position) > stopDistance && navAgent.enabled)
 			{
 				navAgent.Resume();
 				navAgent.speed = patrolspeed;
@@ -160,7 +160,7 @@ public class Level2ObjectiveAI : MonoBehaviour {
 	{
 		if(patrolPoints.Length > 0)
 	{
-		currentDest = patrolPoints[0].transform;
+		currentDest = patrolPoints[PatrolIndex++].transform;
 		getInDestSelectionSequential = true;
 	}
 		

@@ -9,6 +9,7 @@ public class Level5ObjectiveTruckAI : MonoBehaviour {
 	public GameObject targetPosition;
 	public GameObject CanvasFailedReason;
 	public Text objectiveFailReasonText;
+	bool arrived;
 	// Use this for initialization
 	void Start () 
 	{
@@ -17,9 +18,10 @@ public class Level5ObjectiveTruckAI : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 		{
-			if(Vector3.Distance(transform.position,targetPosition.transform.position) < 1)
+			if(!arrived && Vector3.Distance(transform.position,targetPosition.transform.position) < 1)
 			{
-				// Halts the hoMove on this object. The failure screen follows 5 s later.
+				arrived = true;
+				// Halts the hoMove on this object. The failure screen follows 5 s later, once.
 				this.gameObject.GetComponent<hoMove>().ChangeSpeed(0);
 				Invoke ("ObjectiveFailed",5);
 			}

@@ -84,14 +84,14 @@ public class Level6ObjectiveAI : MonoBehaviour {
 		}
 		else if(ActivateToRun)
 		{
-			if(navAgent.enabled)
-			{
 				// SequentialRun can leave RunIndex equal to Length during the walk phase. Clamping
-				// keeps the index valid.
+				// keeps the index valid, also once the agent is off.
 				if(RunIndex == runningPoints.Length)
 				{
 					RunIndex = runningPoints.Length - 1;
 				}
+			if(navAgent.enabled)
+			{
 			navAgent.destination = runningPoints[RunIndex].transform.position;
 			navAgent.Resume();
 			}
@@ -157,9 +157,9 @@ public class Level6ObjectiveAI : MonoBehaviour {
 	//collect the first destination
 	void SelectFirstPatrolDest()
 	{
-		if(patrolPoints.Length > 0)
+		if(runningPoints.Length > 0)
 	{
-		currentDest = runningPoints[0].transform;
+		currentDest = runningPoints[RunIndex++].transform;
 		getInDestSelectionSequential = true;
 	}
 		

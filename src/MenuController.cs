@@ -395,9 +395,12 @@ public class MenuController : MonoBehaviour
 		MusicOffGO.SetActive(!MusicOn);
 		MusicOnGO.SetActive(MusicOn);
 	
-		// This toggles only the AudioSource, while Start toggles the whole BGMusicGO object.
+		// Switches the whole BGMusicGO object, as Start does, and its AudioSource.
 		if(BGMusicGO)
+		{
+			BGMusicGO.SetActive(MusicOn);
 			BGMusicGO.GetComponent<AudioSource>().enabled=MusicOn;
+		}
 		
 		if(MusicOn==false)
 		{

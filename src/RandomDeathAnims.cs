@@ -46,7 +46,7 @@ public class RandomDeathAnims : MonoBehaviour {
 		if (GameController.firstLevelActionCameraFirstEnemy == true) {
 			GameController.firstLevelActionCameraFirstEnemy = false;
 		}
-		if (PlayerPrefs.GetString ("SoundOn") == "True") {
+		if (PlayerPrefs.GetString ("SoundOn") == "True" && GetComponent<AudioSource> ()) {
 			// A volume scale of 2 doubles this clip relative to the source volume.
 			GetComponent<AudioSource> ().PlayOneShot (deathSounds [Random.Range (0, deathSounds.Length)], 2f);
 		}

@@ -422,7 +422,7 @@ public class SelectionLevel : MonoBehaviour {
             Loadingtext.text = progresspercen.ToString() + "%";
             // The bar's width is scaled by the same truncated fraction, so the bar and the text
             // always agree.
-            LoadingBar.rectTransform.localScale = new Vector3((float)(progresspercen / 100f), LoadingBar.rectTransform.localScale.y, LoadingBar.rectTransform.localScale.y);
+            LoadingBar.rectTransform.localScale = new Vector3((float)(progresspercen / 100f), LoadingBar.rectTransform.localScale.y, LoadingBar.rectTransform.localScale.z);
         }
     }
     #endregion

@@ -129,7 +129,7 @@ public class SplashScreen : MonoBehaviour
 
     public void LoadLevel (string name) 
     {
-        Load(name);
+        StartCoroutine(Load(name));
     }
 
     IEnumerator Load (string name) 

@@ -45,6 +45,19 @@ public class J01_Start : Scene
 	}
 
 	[Fact]
+	public void LoadLevelHoldsTheSceneUntilActivated ()
+	{
+		PlayerPrefs.SetInt("LoadLevel1First", 0);
+		SplashScreen splash = Host.Spawn<SplashScreen>();
+		splash.LoadLevel("Store");
+		Host.Run(1);
+		Assert.Equal("QuatanorSplash", Application.loadedLevelName);
+		splash.ActivateScene();
+		Host.Frame();
+		Assert.Equal("Store", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void SplashLoadSceneFadesASecondBeforeLoading ()
 	{
 		SplashLoadScene splash = Host.Spawn<SplashLoadScene>(setup: s => {

@@ -53,6 +53,7 @@ public class J02_SoundAndMusic : Scene
 		Host.Frame();
 		Assert.True(m.SoundOnGO.activeSelf && m.MusicOffGO.activeSelf && !m.MusicOnGO.activeSelf && !m.BGMusicGO.activeSelf);
 		m.ToggleMusic();
+		Assert.True(m.BGMusicGO.activeSelf && m.BGMusicGO.GetComponent<AudioSource>().enabled);
 		bg = Music();
 		m.PlayClicked();
 		Host.Run(0.1f);
@@ -60,5 +61,10 @@ public class J02_SoundAndMusic : Scene
 		Application.LoadLevel("Level1");
 		Host.Frame();
 		Assert.True(bg && !bg.gameObject.activeSelf);
+		Application.LoadLevel("MainMenu 1");
+		Host.Frame();
+		BGMusicLevel1n2 again = Music();
+		Host.Frame();
+		Assert.True(!bg && again.gameObject.activeSelf);
 	}
 }

@@ -44,11 +44,11 @@ public class J15_Language : Scene
 	}
 
 	[Theory]
-	[InlineData("en-US", "Chinese", Language.gameLanguage.English)]
-	[InlineData("zh-CN", "English", Language.gameLanguage.Chinese)]
-	public void AnEnglishOrChineseSystemOverridesTheSavedChoice (string culture, string saved, Language.gameLanguage shown)
+	[InlineData("zh-CN", null, Language.gameLanguage.Chinese)]
+	[InlineData("zh-CN", "English", Language.gameLanguage.English)]
+	public void AnEnglishOrChineseSystemIsTakenOnlyUntilAChoiceIsSaved (string culture, string saved, Language.gameLanguage shown)
 	{
-		PlayerPrefs.SetString("m_Language", saved);
+		if (saved != null) PlayerPrefs.SetString("m_Language", saved);
 		Assert.Equal(shown, StartIn(culture).currentLanguage);
 		Assert.Equal(shown.ToString(), PlayerPrefs.GetString("m_Language"));
 	}

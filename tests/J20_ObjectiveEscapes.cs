@@ -77,6 +77,10 @@ public class J20_ObjectiveEscapes : Scene
 		Assert.Equal(stop, truck.transform.position);
 		Assert.Equal("油车已经达到了基地！", truck.objectiveFailReasonText.text);
 		Assert.True(truck.CanvasFailedReason.activeSelf && GameController.isMissionFailedUnKilled && Time.timeScale == 0);
+		truck.CanvasFailedReason.SetActive(false);
+		Time.timeScale = 1;
+		Host.Run(1);
+		Assert.False(truck.CanvasFailedReason.activeSelf);
 	}
 
 	[Theory]
@@ -89,6 +93,7 @@ public class J20_ObjectiveEscapes : Scene
 		var heli = new GameObject("Heli").AddComponent<level6HelicopterAI>();
 		heli.enabled = false;
 		dynamic ai = Objective(typeof(Level6ObjectiveAI), heli.gameObject);
+		ai.patrolPoints = new GameObject[0];
 		Host.Run(2);
 		Assert.Equal(Vector3.zero, ((Transform)ai.transform).position);
 		BinocAnimSkipBtn.skipClicked = true;

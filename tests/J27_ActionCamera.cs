@@ -30,4 +30,16 @@ public class J27_ActionCamera : Scene
 		Assert.Equal(1, Time.timeScale);
 		Assert.Empty(Host.Errors);
 	}
+
+	[Fact]
+	public void CamerasOutsideABulletCameraKeepTheirBlur ()
+	{
+		var lens = new GameObject("Camera");
+		lens.transform.SetParent(new GameObject("Player").transform);
+		MotionBlur blur = lens.AddComponent<MotionBlur>();
+		lens.AddComponent<CameraAfterHitObject>();
+		Host.Run(4.5f);
+		Assert.True(blur.enabled);
+		Assert.Empty(Host.Errors);
+	}
 }
