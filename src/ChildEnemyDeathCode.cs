@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class ChildEnemyDeathCode : MonoBehaviour
@@ -16,12 +15,12 @@ public class ChildEnemyDeathCode : MonoBehaviour
         // Scale is copied before destruction so the replacement matches the enemy's size.
         this.myScale = this.enemyToBeDestroyed.transform.localScale;
         // Destroy takes effect at the end of the frame, so the transform below can still be read.
-        UnityEngine.Object.Destroy(this.enemyToBeDestroyed);
+        Destroy(this.enemyToBeDestroyed);
 
-        GameObject replacement = (GameObject)UnityEngine.Object.Instantiate(this.DeadBodyReplacement, this.enemyToBeDestroyed.transform.position, this.enemyToBeDestroyed.transform.rotation);
+        GameObject replacement = Instantiate(this.DeadBodyReplacement, this.enemyToBeDestroyed.transform.position, this.enemyToBeDestroyed.transform.rotation);
         replacement.transform.localScale = this.myScale;
 
-        bloodEffect = (GameObject)UnityEngine.Object.Instantiate(bloodPrefab, this.enemyToBeDestroyed.transform.position + new Vector3(0, 1.5f, 0), this.enemyToBeDestroyed.transform.rotation);
+        bloodEffect = Instantiate(bloodPrefab, this.enemyToBeDestroyed.transform.position + new Vector3(0, 1.5f, 0), this.enemyToBeDestroyed.transform.rotation);
 
         if (this.stopTank)
         {
@@ -32,7 +31,7 @@ public class ChildEnemyDeathCode : MonoBehaviour
         // The dead body lasts 0.1 s and the blood effect 0.5 s.
         Destroy(replacement, 0.1f);
 
-        UnityEngine.Object.Destroy(bloodEffect, 0.5f);
+        Destroy(bloodEffect, 0.5f);
 
     }
     void Update()

@@ -16,8 +16,8 @@ public class FPSInputController : MonoBehaviour
     public Texture2D imgbg;
     public Texture2D firebtn;
     public Texture2D scopebtn;
-    private Rect rec;
-    private Rect rec1;
+    private Rect shootRect;
+    private Rect zoomRect;
 
     float JS_XAXIS;
     float JS_YAXIS;
@@ -45,11 +45,11 @@ public class FPSInputController : MonoBehaviour
 		FPSInputController.firstFire = false;
 		// Button sizes follow screen width, so a 1920 pixel wide screen gives a 240 pixel fire
 		// button and a 192 pixel zoom button.
-		rec = new Rect (-25, -10, Screen.width / 8, Screen.width / 8);
-		touchShoot = new TouchScreenVal (rec, TouchPosition.BottomRight);
+		shootRect = new Rect (-25, -10, Screen.width / 8, Screen.width / 8);
+		touchShoot = new TouchScreenVal (shootRect, TouchPosition.BottomRight);
 
-		rec1 = new Rect (-15, -3, Screen.width / 10, Screen.width / 10);
-		touchZoom = new TouchScreenVal (rec1, TouchPosition.MiddleRight);
+		zoomRect = new Rect (-15, -3, Screen.width / 10, Screen.width / 10);
+		touchZoom = new TouchScreenVal (zoomRect, TouchPosition.MiddleRight);
 
 		Application.targetFrameRate = 60;
 		Screen.lockCursor = true;
@@ -126,7 +126,7 @@ public class FPSInputController : MonoBehaviour
 
         // Touch firing requires touch mode without gamepad mode and the
         // ControllerSensitivity.AllowedFire gate; gamepad firing below does not check that gate.
-        if (PlayWithTouchControls && !PlayWithGamepad && (touchShoot).OnTouchPress() && ControllerSensitivity.AllowedFire == true)
+        if (PlayWithTouchControls && !PlayWithGamepad && touchShoot.OnTouchPress() && ControllerSensitivity.AllowedFire == true)
         {
 
             gunHanddle.Shoot();

@@ -25,7 +25,7 @@ public class FlyHeliAtPath : MonoBehaviour {
 			transform.Translate (0, Time.deltaTime * 2, 0);
 		} else {
 			// Turns toward the current point with a slow Slerp factor of deltaTime.
-			transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (targetPoints [currentPoint].transform.position - transform.position), Time.deltaTime * 1);
+			transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (targetPoints [currentPoint].transform.position - transform.position), Time.deltaTime);
 
 			Vector3 forward = transform.TransformDirection (0, 0, heliMovmentSpeed);
 
@@ -33,7 +33,7 @@ public class FlyHeliAtPath : MonoBehaviour {
 			// collider.
 			if (moveTrue) {
 				
-				GetComponent<Rigidbody>().MovePosition (new Vector3 (GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + (forward * Time.deltaTime));
+				GetComponent<Rigidbody>().MovePosition (GetComponent<Rigidbody>().position + forward * Time.deltaTime);
 
 				BaseCommanderInfo.SetActive (true);
 			}

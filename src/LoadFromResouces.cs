@@ -6,7 +6,6 @@ public class LoadFromResouces : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		
-		Renderer targetRenderer = gameObject.GetComponent<Renderer>();
 		// The name is a path under a Resources folder without extension; a missing or non-texture
 		// asset gives null.
 		Mytexture = Resources.Load(nameOfTexture) as Texture;

@@ -9,7 +9,7 @@ public class LoadLevelManager : MonoBehaviour {
 	void Awake () {
 		// LevelLoadNow counts from 1, so level N enables Levels[N-1]. The key must be set
 		// beforehand, since its default of 0 gives index -1.
-		Levels[(PlayerPrefs.GetInt("LevelLoadNow"))-1].SetActive(true);
+		Levels[PlayerPrefs.GetInt("LevelLoadNow")-1].SetActive(true);
 	}
 	
 	void Start () {

@@ -21,7 +21,7 @@ public class PlayerHideOutEffects : MonoBehaviour {
 		if (GameController.isPause == false && GameController.isGameOver == false && GameController.isMissionComplete == false) {
 			// Always spawns AllEffects[0]; the integer Random.Range excludes its maximum, so the
 			// position index stays in range.
-			GameObject myObj = Instantiate (AllEffects [0], effectPositions [(Random.Range (0, effectPositions.Length))].transform.position, effectPositions [0].transform.rotation) as GameObject;
+			Instantiate (AllEffects [0], effectPositions [Random.Range (0, effectPositions.Length)].transform.position, effectPositions [0].transform.rotation);
 			// Only this call reschedules, so pausing, game over or mission complete stops all
 			// further effects.
 			Invoke ("EffectProduction", Random.Range (minTimeInterval, maxTimeInterval));

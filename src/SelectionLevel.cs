@@ -32,7 +32,7 @@ public class SelectionLevel : MonoBehaviour {
         // / 1920 * 1080 / 2 = 3.9375.
         Camera.main.orthographicSize = 14.0f / Screen.width * Screen.height / 2;
         TextObj.GetComponent<Text>().font = font; TextMisObj.GetComponent<Text>().font = font;
-        if (PlayerPrefs.GetString("MusicOn") == ("True"))
+        if (PlayerPrefs.GetString("MusicOn") == "True")
         {
             BGMusicGO.SetActive(true);       
         }

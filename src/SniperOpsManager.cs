@@ -90,9 +90,6 @@ public class SniperOpsManager : MonoBehaviour
 
         if(asyncvar != null)
         {
-            double val = (asyncvar.progress*100);
-            val = (int)val;
-
             // Progress from the async load fills the loading bar in the 0..1 range of fillAmount.
             LoadingBar.GetComponent<Image>().fillAmount = asyncvar.progress;
         }

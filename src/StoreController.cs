@@ -1302,7 +1302,7 @@ public class StoreController : MonoBehaviour
         clickSound();
         buyDialogue.SetActive(false);
         EquippedTag.GetComponent<Animator>().enabled = false;
-        gunPlaneGO.transform.localScale = new Vector3(1f, 1f, 1f);
+        gunPlaneGO.transform.localScale = Vector3.one;
         nameText.text = string.Empty + gunsNames[gunCounter];
         detailText.enabled = false;
         lockGO.SetActive(true);
@@ -1338,7 +1338,7 @@ public class StoreController : MonoBehaviour
         clickSound();
         buyDialogue.SetActive(false);
         EquippedTag.GetComponent<Animator>().enabled = false;
-        armourPlaneGO.transform.localScale = new Vector3(1f, 1f, 1f);
+        armourPlaneGO.transform.localScale = Vector3.one;
         lockGO.SetActive(true);
         ChangeArmour();
         detailText.enabled = true;
@@ -1377,7 +1377,7 @@ public class StoreController : MonoBehaviour
         newPurchasedTag.SetActive(false);
         EquippedTag.GetComponent<Animator>().enabled = false;
         newPurchasedTag.GetComponent<Animator>().enabled = false;
-        healthKitPlaneGO.transform.localScale = new Vector3(1f, 1f, 1f);
+        healthKitPlaneGO.transform.localScale = Vector3.one;
         forgetHealthKitPurchased();
         lockGO.SetActive(false);
         ChangeHealthKit();
@@ -1418,7 +1418,7 @@ public class StoreController : MonoBehaviour
         newPurchasedTag.SetActive(false);
         EquippedTag.GetComponent<Animator>().enabled = false;
         newPurchasedTag.GetComponent<Animator>().enabled = false;
-        bulletsPlaneGO.transform.localScale = new Vector3(1f, 1f, 1f);
+        bulletsPlaneGO.transform.localScale = Vector3.one;
         forgetBulletsPurchased();
         lockGO.SetActive(false);
         ChangeBullets();
@@ -1461,7 +1461,7 @@ public class StoreController : MonoBehaviour
         newPurchasedTag.SetActive(false);
         EquippedTag.GetComponent<Animator>().enabled = false;
         newPurchasedTag.GetComponent<Animator>().enabled = false;
-        coinsPlaneGO.transform.localScale = new Vector3(1f, 1f, 1f);
+        coinsPlaneGO.transform.localScale = Vector3.one;
         forgetCoinsPurchased();
         ChangeCoins();
         lockGO.SetActive(false);
