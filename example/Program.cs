@@ -1,4 +1,4 @@
-// The example start: plays the host's part for job J01. It builds the first scene, builds each scene
+// The example start: plays the host's part. It builds the first scene, builds each scene
 // the game loads as that scene would hold it, runs frames, and saves the prefs on quit as Unity does.
 using System;
 using UnityEngine;
