@@ -47,10 +47,8 @@ public class FlyHeliAtPath : MonoBehaviour {
 
 		Vector3 fwd = transform.forward; 
 		RaycastHit hit;
-		Vector3 point;
 		if (Physics.Raycast (transform.position + new Vector3 (0, 0.3f, 0), fwd, out hit)) {
-			point = hit.point; 
-			Vector3 incidentVec = point - transform.position;
+			Vector3 incidentVec = hit.point - transform.position;
 			Vector3 reflectedVec = Vector3.Reflect (incidentVec, hit.normal);
 			Debug.DrawLine (transform.position,  hit.point, Color.red);
 

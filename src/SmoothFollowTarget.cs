@@ -9,8 +9,7 @@ public class SmoothFollowTarget : MonoBehaviour {
 		
 	
 		// Follows the target at height above its y.
-		Vector3 targetPos = new Vector3(target.position.x, target.position.y + height, target.position.z);
-		transform.position = targetPos;
+		transform.position = new Vector3(target.position.x, target.position.y + height, target.position.z);
 
 
 	}
